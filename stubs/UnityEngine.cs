@@ -63,8 +63,6 @@ namespace UnityEngine {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         public string tag => gameObject.tag;
-
-        public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
     }
 
     public class Transform : Component {
@@ -294,11 +292,8 @@ namespace UnityEngine.SceneManagement {
 namespace UnityEngine.UI {
 
     public class Text : Component {
-        string value;
-
         public string text {
-            get => value;
-            set { this.value = value; Console.WriteLine(gameObject.name + ": " + value); }
+            set { Console.WriteLine(gameObject.name + ": " + value); }
         }
     }
 }
