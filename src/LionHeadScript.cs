@@ -21,13 +21,14 @@ public class LionHeadScript : MonoBehaviour {
     }
 
     void OnTriggerStay(Collider col){
-        // A hit counts only during a shot while the shared triggerChecker is open. This script
-        // reads the flag but does not clear it.
-        if (StaticSctipt.isShoot && StaticSctipt.triggerChecker && col.tag == "Bullet"){
+        // A hit counts only during a shot while the shared triggerChecker is open, and only on a
+        // living lion (speed not 0), so a dead one is not killed again. This script reads the flag
+        // but does not clear it.
+        if (StaticSctipt.isShoot && StaticSctipt.triggerChecker && col.tag == "Bullet" && Lion.gameObject.GetComponent<NavMeshAgent>().speed != 0){
             Handheld.Vibrate();
             Debug.Log("Deer");
             // Speed 0 marks the lion as dead. NavmeshLionTarget checks it before attacking, biting
-            // or starting to run.
+            // or starting to run, and both hit boxes before a hit.
             Lion.gameObject.GetComponent<NavMeshAgent>().speed = 0;
             Lion.gameObject.GetComponent<NavmeshLionTarget>().lionDie.Play();
             //Blood

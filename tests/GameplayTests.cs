@@ -25,6 +25,8 @@ public class GameplayTests : HostTest {
         Assert.Equal(headShots, StaticSctipt.headShoot);
         Assert.Equal(1, StaticSctipt.deerCountToView);
         Assert.Contains("hidden Lion1 " + part + " blood", Run("wait 1"));
+        Assert.DoesNotContain("Lion1 plays death", Run("shoot 1 " + part));
+        Assert.Equal(-1, StaticSctipt.deerCount);
         Run("wait 2.9");
         Assert.NotNull(GameObject.Find("Lion1"));
         Assert.Contains("hidden Lion1", Run("wait 0.1"));
