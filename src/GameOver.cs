@@ -26,7 +26,7 @@ public class GameOver : MonoBehaviour {
     void Awake () {
 
         // Created and loaded in Awake so the ad can fetch while the player reads the screen; each
-        // scene load builds a new instance.
+        // scene load builds a new instance, destroyed with the screen.
         interstitial = new InterstitialAd(adUnitId_i);
         RequestInterstitial();
     }
@@ -61,6 +61,10 @@ public class GameOver : MonoBehaviour {
 	void Update () {
 	
 	}
+
+    void OnDestroy () {
+        interstitial.Destroy();
+    }
 
     //OnClick Events
     public void onClickRateUsYes(){

@@ -19,7 +19,8 @@ public class LevelSelection : MonoBehaviour {
 
     void Awake(){
 
-        // Created and loaded in Awake so the ad has time to fetch before a button calls ADmob.
+        // Created and loaded in Awake so the ad has time to fetch before a button calls ADmob;
+        // destroyed with the screen.
         interstitial = new InterstitialAd(adUnitId_i);
         RequestInterstitial();
     }
@@ -43,6 +44,10 @@ public class LevelSelection : MonoBehaviour {
 	void Update () {
 	
 	}
+
+    void OnDestroy () {
+        interstitial.Destroy();
+    }
 
     //OnClick Events
     public void onClickBack(){

@@ -31,8 +31,11 @@ public class MainMenu : MonoBehaviour {
             Facebook.Unity.FB.ActivateApp();
         }
 
-        // Runs on every Awake of the menu and replaces the static banner reference each time the
-        // player returns here.
+        // Runs on every Awake of the menu: each time the player returns here, the banner of the
+        // earlier visit is destroyed and the static reference replaced.
+        if (StaticSctipt.bannerView != null){
+            StaticSctipt.bannerView.Destroy();
+        }
         StaticSctipt.bannerView = new BannerView(adUnitId_b, AdSize.SmartBanner, AdPosition.TopLeft);
         RequestBanner();
 
@@ -86,6 +89,10 @@ public class MainMenu : MonoBehaviour {
 
     void Update (){
 
+    }
+
+    void OnDestroy (){
+        interstitial.Destroy();
     }
 
     //OnClick Events

@@ -1,5 +1,5 @@
 // Stand-in for the Google Mobile Ads plug-in (not the service): no network. LoadAd marks an ad
-// loaded; Show prints it, or that it is not loaded yet.
+// loaded; Show prints it, or that it is not loaded yet; Destroy unloads it.
 using System;
 
 namespace GoogleMobileAds.Api {
@@ -25,6 +25,8 @@ namespace GoogleMobileAds.Api {
         public void LoadAd(AdRequest request) { loaded = true; }
 
         public void Show() { Console.WriteLine(kind + (loaded ? " ad shown" : " ad not loaded")); }
+
+        public void Destroy() { loaded = false; Console.WriteLine(kind + " ad destroyed"); }
     }
 
     public class BannerView : Ad {

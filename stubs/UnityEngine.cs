@@ -253,6 +253,8 @@ namespace UnityEngine {
                 Console.WriteLine("no scene " + index);
                 return;
             }
+            // The old scene goes first: each behaviour whose Awake ran gets OnDestroy.
+            foreach (var behaviour in objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.awoken).ToList()) behaviour.Send("OnDestroy");
             objects.Clear();
             coroutines.Clear();
             scene = index;
