@@ -11,7 +11,7 @@ public NavMeshAgent navMeshAgent;
 public Transform target;
 public bool stop;
 
-    private Animation lionAmin;
+    private Animation lionAnim;
     private bool checker;
     private bool distanceChecker;
     private int screenCount;
@@ -34,10 +34,10 @@ public bool stop;
 
         navMeshAgent.destination = target.position;
 
-        lionAmin = gameObject.GetComponent<Animation>();
+        lionAnim = gameObject.GetComponent<Animation>();
 
         // The distance check is armed only after 10 seconds, so no attack can start earlier.
-        StartCoroutine(distaceCheckerWaiter(10f));
+        StartCoroutine(distanceCheckerWaiter(10f));
         StartCoroutine(runWaiter(runTime));
     }
 	
@@ -52,7 +52,7 @@ public bool stop;
              // Speed is checked again before each step, because the lion can be shot during the
              // 0.5 second wait before the bite.
              if (gameObject.GetComponent<NavMeshAgent>().speed != 0){
-                lionAmin.Play("jumpAttack");
+                lionAnim.Play("jumpAttack");
                  lionAttacked.Play();
                 
                  if (gameObject.GetComponent<NavMeshAgent>().speed != 0){
@@ -67,11 +67,11 @@ public bool stop;
 
         if (gameObject.GetComponent<NavMeshAgent>().speed != 0){
             StaticSctipt.Attacked = true;
-            lionAmin.Blend("bite");
+            lionAnim.Blend("bite");
         }
     }
 
-    IEnumerator distaceCheckerWaiter(float waitTime){
+    IEnumerator distanceCheckerWaiter(float waitTime){
         yield return new WaitForSeconds(waitTime);
 
         distanceChecker = true;
@@ -83,7 +83,7 @@ public bool stop;
         // Switches to running at 3.5 after runTime, unless the lion was already killed.
         if (gameObject.GetComponent<NavMeshAgent>().speed != 0){
             gameObject.GetComponent<NavMeshAgent>().speed = 3.5f;
-            lionAmin.Blend("run");
+            lionAnim.Blend("run");
         }
         
     }

@@ -11,7 +11,7 @@ public class NavmeshTarget : MonoBehaviour {
 	public Transform target;
 	public bool stop;
   
-    private Animation animalAmin;
+    private Animation animalAnim;
     private bool checker;
     private bool distanceChecker;
 
@@ -30,11 +30,11 @@ public class NavmeshTarget : MonoBehaviour {
 		navMeshAgent.destination = target.position;
 
 
-        animalAmin = gameObject.GetComponent<Animation>();               
+        animalAnim = gameObject.GetComponent<Animation>();               
 
         StartCoroutine(runWaiter(runTime));
         // The distance check is armed only after 5 seconds.
-        StartCoroutine(distaceCheckerWaiter(5f));
+        StartCoroutine(distanceCheckerWaiter(5f));
     }
 	
 	// Update is called once per frame
@@ -48,7 +48,7 @@ public class NavmeshTarget : MonoBehaviour {
         }
 	}
 
-    IEnumerator distaceCheckerWaiter(float waitTime){
+    IEnumerator distanceCheckerWaiter(float waitTime){
         yield return new WaitForSeconds(waitTime);
 
         distanceChecker = true;
@@ -59,7 +59,7 @@ public class NavmeshTarget : MonoBehaviour {
 
         // Unlike NavmeshLionTarget, runSpeed is set without checking for a speed of 0.
         gameObject.GetComponent<NavMeshAgent>().speed = runSpeed;
-        animalAmin.Blend("run");
+        animalAnim.Blend("run");
 
     }
 }
