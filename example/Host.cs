@@ -66,14 +66,14 @@ public static class Host {
             return;
         }
         var bullet = GameObject.Find("Bullet");
-        StaticSctipt.isShoot = true;
+        StaticScript.isShoot = true;
         Engine.Trigger(hitBox, bullet.GetComponent<Collider>());
         Engine.Trigger(bullet, hitBox.GetComponent<Collider>());
-        StaticSctipt.isShoot = false;
+        StaticScript.isShoot = false;
     }
 
     static void State() {
         Console.WriteLine("scene " + Engine.scene + ", volume " + AudioListener.volume + ", time scale " + Time.timeScale);
-        foreach (var field in typeof(StaticSctipt).GetFields()) Console.WriteLine(field.Name + " = " + field.GetValue(null));
+        foreach (var field in typeof(StaticScript).GetFields()) Console.WriteLine(field.Name + " = " + field.GetValue(null));
     }
 }

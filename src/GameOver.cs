@@ -5,8 +5,8 @@ using UnityEngine.UI;
 using GoogleMobileAds.Api;
 
 /// <summary>
-/// End-of-level screen. Start picks which panel to show from StaticSctipt.GameOver and
-/// StaticSctipt.LevelSelected, which the gameplay scene sets before loading this one.
+/// End-of-level screen. Start picks which panel to show from StaticScript.GameOver and
+/// StaticScript.LevelSelected, which the gameplay scene sets before loading this one.
 /// </summary>
 public class GameOver : MonoBehaviour {
 
@@ -35,9 +35,9 @@ public class GameOver : MonoBehaviour {
 	void Start () {
         // bannerView is only created in MainMenu.Awake, so the main menu must have run earlier in
         // this session.
-        StaticSctipt.bannerView.Show();
+        StaticScript.bannerView.Show();
 
-        if (StaticSctipt.GameOver){
+        if (StaticScript.GameOver){
             gameOver.SetActive(true);
         }
         else{
@@ -48,10 +48,10 @@ public class GameOver : MonoBehaviour {
             }
             // Levels 1 to 29 show the panel with Next. Level 30 shows allLevelsCleared instead.
             // Any value above 30 shows neither.
-            if (StaticSctipt.LevelSelected < 30){
+            if (StaticScript.LevelSelected < 30){
                 levelCleared.SetActive(true);
             }
-            else if (StaticSctipt.LevelSelected == 30){
+            else if (StaticScript.LevelSelected == 30){
                 allLevelsCleared.SetActive(true);
             }
         }
@@ -91,7 +91,7 @@ public class GameOver : MonoBehaviour {
         LoadingScreen.SetActive(true);
         // Incremented before loading scene 2 so gameplay starts on the next level. Scene 2 is the
         // one LevelSelection loads for every level.
-        StaticSctipt.LevelSelected++;
+        StaticScript.LevelSelected++;
         SceneManager.LoadScene(2);
         
     }

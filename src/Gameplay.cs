@@ -26,8 +26,8 @@ public class Gameplay : MonoBehaviour {
     void OnTriggerStay(Collider col){
         // OnTriggerStay runs every physics step. Clearing triggerChecker here means one shot is
         // counted once until the coroutine sets it back.
-        if (StaticSctipt.isShoot && StaticSctipt.triggerChecker){
-            StaticSctipt.triggerChecker = false;
+        if (StaticScript.isShoot && StaticScript.triggerChecker){
+            StaticScript.triggerChecker = false;
            
             if (col.tag == "Head"){
                
@@ -49,7 +49,7 @@ public class Gameplay : MonoBehaviour {
     IEnumerator triggerCheckerWaiter(float waitTime){
         yield return new WaitForSeconds(waitTime);
 
-        StaticSctipt.triggerChecker = true;
+        StaticScript.triggerChecker = true;
     }
 
     IEnumerator headShotAnimWaiter(float waitTime){

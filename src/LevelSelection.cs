@@ -29,7 +29,7 @@ public class LevelSelection : MonoBehaviour {
     void Start () {
         // bannerView is the static banner that MainMenu.Awake creates, so this scene must be
         // reached after the main menu has run.
-        StaticSctipt.bannerView.Show();
+        StaticScript.bannerView.Show();
 
         // GetInt returns 0 when "Level" is missing, so child 0 (level 1) is always unlocked. The
         // bound is inclusive: Level = 3 unlocks children 0 to 3, which are levels 1 to 4. Children
@@ -68,7 +68,7 @@ public class LevelSelection : MonoBehaviour {
         // LoadScene completes on the next frame, so the loading screen activated here gets a
         // chance to draw.
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 1;
+        StaticScript.LevelSelected = 1;
         SceneManager.LoadScene(2);
     }
 
@@ -76,7 +76,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 2;
+        StaticScript.LevelSelected = 2;
         SceneManager.LoadScene(2);
     }
 
@@ -84,7 +84,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 3;
+        StaticScript.LevelSelected = 3;
         SceneManager.LoadScene(2);
     }
 
@@ -92,7 +92,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 4;
+        StaticScript.LevelSelected = 4;
         SceneManager.LoadScene(2);
     }
 
@@ -100,7 +100,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 5;
+        StaticScript.LevelSelected = 5;
         SceneManager.LoadScene(2);
     }
 
@@ -108,7 +108,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 6;
+        StaticScript.LevelSelected = 6;
         SceneManager.LoadScene(2);
     }
 
@@ -116,7 +116,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 7;
+        StaticScript.LevelSelected = 7;
         SceneManager.LoadScene(2);
     }
 
@@ -124,7 +124,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 8;
+        StaticScript.LevelSelected = 8;
         SceneManager.LoadScene(2);
     }
 
@@ -132,7 +132,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 9;
+        StaticScript.LevelSelected = 9;
         SceneManager.LoadScene(2);
     }
 
@@ -140,7 +140,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 10;
+        StaticScript.LevelSelected = 10;
         SceneManager.LoadScene(2);
     }
 
@@ -148,7 +148,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 11;
+        StaticScript.LevelSelected = 11;
         SceneManager.LoadScene(2);
     }
 
@@ -156,7 +156,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 12;
+        StaticScript.LevelSelected = 12;
         SceneManager.LoadScene(2);
     }
 
@@ -164,7 +164,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 13;
+        StaticScript.LevelSelected = 13;
         SceneManager.LoadScene(2);
     }
 
@@ -172,7 +172,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 14;
+        StaticScript.LevelSelected = 14;
         SceneManager.LoadScene(2);
     }
 
@@ -180,7 +180,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 15;
+        StaticScript.LevelSelected = 15;
         SceneManager.LoadScene(2);
     }
 
@@ -188,7 +188,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 16;
+        StaticScript.LevelSelected = 16;
         SceneManager.LoadScene(2);
     }
 
@@ -196,7 +196,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 17;
+        StaticScript.LevelSelected = 17;
         SceneManager.LoadScene(2);
     }
 
@@ -204,7 +204,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 18;
+        StaticScript.LevelSelected = 18;
         SceneManager.LoadScene(2);
     }
 
@@ -212,7 +212,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 19;
+        StaticScript.LevelSelected = 19;
         SceneManager.LoadScene(2);
     }
 
@@ -220,7 +220,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 20;
+        StaticScript.LevelSelected = 20;
         SceneManager.LoadScene(2);
     }
 
@@ -228,7 +228,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 21;
+        StaticScript.LevelSelected = 21;
         SceneManager.LoadScene(2);
     }
 
@@ -236,7 +236,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 22;
+        StaticScript.LevelSelected = 22;
         SceneManager.LoadScene(2);
     }
 
@@ -244,7 +244,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 23;
+        StaticScript.LevelSelected = 23;
         SceneManager.LoadScene(2);
     }
 
@@ -252,7 +252,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 24;
+        StaticScript.LevelSelected = 24;
         SceneManager.LoadScene(2);
     }
 
@@ -260,7 +260,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 25;
+        StaticScript.LevelSelected = 25;
         SceneManager.LoadScene(2);
     }
 
@@ -268,7 +268,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 26;
+        StaticScript.LevelSelected = 26;
         SceneManager.LoadScene(2);
     }
 
@@ -276,7 +276,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 27;
+        StaticScript.LevelSelected = 27;
         SceneManager.LoadScene(2);
     }
 
@@ -284,7 +284,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 28;
+        StaticScript.LevelSelected = 28;
         SceneManager.LoadScene(2);
     }
 
@@ -292,7 +292,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 29;
+        StaticScript.LevelSelected = 29;
         SceneManager.LoadScene(2);
     }
 
@@ -303,7 +303,7 @@ public class LevelSelection : MonoBehaviour {
         ADmob();
         buttonClick.Play();
         LoadingScreen.SetActive(true);
-        StaticSctipt.LevelSelected = 30;
+        StaticScript.LevelSelected = 30;
         SceneManager.LoadScene(2);
     }
 

@@ -24,7 +24,7 @@ public class LionHeadScript : MonoBehaviour {
         // A hit counts only during a shot while the shared triggerChecker is open, and only on a
         // living lion (speed not 0), so a dead one is not killed again. This script reads the flag
         // but does not clear it.
-        if (StaticSctipt.isShoot && StaticSctipt.triggerChecker && col.tag == "Bullet" && Lion.gameObject.GetComponent<NavMeshAgent>().speed != 0){
+        if (StaticScript.isShoot && StaticScript.triggerChecker && col.tag == "Bullet" && Lion.gameObject.GetComponent<NavMeshAgent>().speed != 0){
             Handheld.Vibrate();
             Debug.Log("Deer");
             // Speed 0 marks the lion as dead. NavmeshLionTarget checks it before attacking, biting
@@ -35,12 +35,12 @@ public class LionHeadScript : MonoBehaviour {
             transform.GetChild(0).gameObject.SetActive(true);
             StartCoroutine(bloodWaiter(1f));
 
-            StaticSctipt.deerCount--;
+            StaticScript.deerCount--;
 
             // Only head hits add to headShoot. Both hit scripts decrement deerCount and increment
             // deerCountToView.
-            StaticSctipt.headShoot++;
-            StaticSctipt.deerCountToView++;
+            StaticScript.headShoot++;
+            StaticScript.deerCountToView++;
             Debug.Log("head");
             lionAnim.Play("death");
             // Deactivates the lion after 4 seconds, leaving time for the death animation.

@@ -25,7 +25,7 @@ public class LionScript : MonoBehaviour {
         // A hit counts only during a shot while the shared triggerChecker is open, and only on a
         // living lion (speed not 0), so a dead one is not killed again. This script reads the flag
         // but does not clear it.
-        if (StaticSctipt.isShoot && StaticSctipt.triggerChecker && col.tag == "Bullet" && Lion.gameObject.GetComponent<NavMeshAgent>().speed != 0){
+        if (StaticScript.isShoot && StaticScript.triggerChecker && col.tag == "Bullet" && Lion.gameObject.GetComponent<NavMeshAgent>().speed != 0){
             Debug.Log("Deer");
             Handheld.Vibrate();
             // Speed 0 marks the lion as dead. NavmeshLionTarget checks it before attacking, biting
@@ -37,8 +37,8 @@ public class LionScript : MonoBehaviour {
             StartCoroutine(bloodWaiter(1f));
 
             Debug.Log("body");
-            StaticSctipt.deerCount--;
-            StaticSctipt.deerCountToView++;
+            StaticScript.deerCount--;
+            StaticScript.deerCountToView++;
 
             Debug.Log("body 1");
             lionAnim.Play("death");

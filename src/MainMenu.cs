@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using GoogleMobileAds.Api;
 
 /// <summary>
-/// Main menu. It is the only script that creates StaticSctipt.bannerView, which the other screens
+/// Main menu. It is the only script that creates StaticScript.bannerView, which the other screens
 /// Show.
 /// </summary>
 public class MainMenu : MonoBehaviour {
@@ -33,10 +33,10 @@ public class MainMenu : MonoBehaviour {
 
         // Runs on every Awake of the menu: each time the player returns here, the banner of the
         // earlier visit is destroyed and the static reference replaced.
-        if (StaticSctipt.bannerView != null){
-            StaticSctipt.bannerView.Destroy();
+        if (StaticScript.bannerView != null){
+            StaticScript.bannerView.Destroy();
         }
-        StaticSctipt.bannerView = new BannerView(adUnitId_b, AdSize.SmartBanner, AdPosition.TopLeft);
+        StaticScript.bannerView = new BannerView(adUnitId_b, AdSize.SmartBanner, AdPosition.TopLeft);
         RequestBanner();
 
         interstitial = new InterstitialAd(adUnitId_i);
@@ -44,12 +44,12 @@ public class MainMenu : MonoBehaviour {
     }
 
     void Start (){
-        StaticSctipt.bannerView.Show();
+        StaticScript.bannerView.Show();
 
         // The panel shows only while the value equals 1. Incrementing it skips the panel on later
         // menu loads for as long as the static value lives.
-        if (StaticSctipt.privevioGames == 1){
-            StaticSctipt.privevioGames++;
+        if (StaticScript.privevioGames == 1){
+            StaticScript.privevioGames++;
             privevioGames.SetActive(true);
             StartCoroutine(privevioGamesWaiter(3f));
         }
@@ -176,7 +176,7 @@ public class MainMenu : MonoBehaviour {
         // Create an empty ad request.
         AdRequest request = new AdRequest.Builder().Build();
         // Load the banner with the request.
-        StaticSctipt.bannerView.LoadAd(request);
+        StaticScript.bannerView.LoadAd(request);
     }
 
     public void ADmob()

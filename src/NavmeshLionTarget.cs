@@ -66,7 +66,7 @@ public bool stop;
         yield return new WaitForSeconds(waitTime);
 
         if (gameObject.GetComponent<NavMeshAgent>().speed != 0){
-            StaticSctipt.Attacked = true;
+            StaticScript.Attacked = true;
             lionAnim.Blend("bite");
         }
     }

@@ -11,7 +11,7 @@ public class GameplayTests : HostTest {
     public void ShotCountsOnceThenLocksForOneSecond() {
         Assert.Equal(1, Count(Run("shoot 1 head"), "HeadShot"));
         Assert.Equal("> shoot 2 body", Run("shoot 2 body").Trim());
-        Assert.Equal(-1, StaticSctipt.deerCount);
+        Assert.Equal(-1, StaticScript.deerCount);
         Assert.Contains("BodyShot", Run("wait 1", "shoot 2 body"));
     }
 
@@ -21,12 +21,12 @@ public class GameplayTests : HostTest {
     public void ShotKillsTheLion(string part, int headShots) {
         InOrder(Run("shoot 1 " + part), "vibrate", "sound Lion1 die", "shown Lion1 " + part + " blood", "Lion1 plays death");
         Assert.Equal(0, Agent("Lion1").speed);
-        Assert.Equal(-1, StaticSctipt.deerCount);
-        Assert.Equal(headShots, StaticSctipt.headShoot);
-        Assert.Equal(1, StaticSctipt.deerCountToView);
+        Assert.Equal(-1, StaticScript.deerCount);
+        Assert.Equal(headShots, StaticScript.headShoot);
+        Assert.Equal(1, StaticScript.deerCountToView);
         Assert.Contains("hidden Lion1 " + part + " blood", Run("wait 1"));
         Assert.DoesNotContain("Lion1 plays death", Run("shoot 1 " + part));
-        Assert.Equal(-1, StaticSctipt.deerCount);
+        Assert.Equal(-1, StaticScript.deerCount);
         Run("wait 2.9");
         Assert.NotNull(GameObject.Find("Lion1"));
         Assert.Contains("hidden Lion1", Run("wait 0.1"));
@@ -39,7 +39,7 @@ public class GameplayTests : HostTest {
         InOrder(Run("wait 13"), "Lion1 blends run", "Lion1 plays jumpAttack", "sound Lion1 roar", "Lion1 blends bite");
         Assert.Equal(3.5f, lion.speed);
         Assert.True(lion.remainingDistance <= 3);
-        Assert.True(StaticSctipt.Attacked);
+        Assert.True(StaticScript.Attacked);
         Assert.DoesNotContain("Lion1 plays jumpAttack", Run("wait 2"));
     }
 
@@ -53,7 +53,7 @@ public class GameplayTests : HostTest {
         Assert.Contains("Lion1 plays jumpAttack", text);
         Assert.DoesNotContain("bite", text);
         Assert.DoesNotContain("bite", Run("shoot 1 head", "wait 1"));
-        Assert.False(StaticSctipt.Attacked);
+        Assert.False(StaticScript.Attacked);
     }
 
     [Fact]

@@ -5,7 +5,7 @@ using Facebook.Unity;
 using UnityEngine;
 using Xunit;
 
-// The engine, PlayerPrefs and StaticSctipt are static: the tests run one at a time.
+// The engine, PlayerPrefs and StaticScript are static: the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
@@ -18,10 +18,10 @@ public abstract class HostTest {
         Console.SetOut(output);
         PlayerPrefs.DeleteAll();
         FB.IsInitialized = false;
-        StaticSctipt.privevioGames = 1;
-        StaticSctipt.triggerChecker = true;
-        StaticSctipt.GameOver = StaticSctipt.Attacked = false;
-        StaticSctipt.LevelSelected = StaticSctipt.deerCount = StaticSctipt.headShoot = StaticSctipt.deerCountToView = 0;
+        StaticScript.privevioGames = 1;
+        StaticScript.triggerChecker = true;
+        StaticScript.GameOver = StaticScript.Attacked = false;
+        StaticScript.LevelSelected = StaticScript.deerCount = StaticScript.headShoot = StaticScript.deerCountToView = 0;
         AudioListener.volume = Time.timeScale = 1;
         Host.Start();
     }

@@ -14,7 +14,7 @@ public class ScreenTests : HostTest {
     public void LevelButtonLoadsGameplayAndBackLoadsMenu() {
         Run("click onClickPlay");
         InOrder(Run("click onClick7"), "interstitial ad shown", "sound buttonClick", "shown LoadingScreen", "scene 2");
-        Assert.Equal(7, StaticSctipt.LevelSelected);
+        Assert.Equal(7, StaticScript.LevelSelected);
         Run("load 1");
         Assert.Contains("scene 0", Run("click onClickBack"));
     }
@@ -26,8 +26,8 @@ public class ScreenTests : HostTest {
     [InlineData(false, 31, 0, "RateUsScreen")]
     [InlineData(false, 5, 1, "levelCleared")]
     public void GameOverShowsThePanelItsStateAsksFor(bool gameOver, int level, int rateUs, string shown) {
-        StaticSctipt.GameOver = gameOver;
-        StaticSctipt.LevelSelected = level;
+        StaticScript.GameOver = gameOver;
+        StaticScript.LevelSelected = level;
         PlayerPrefs.SetInt("RateUs", rateUs);
         Assert.Contains("banner ad shown", Run("load 3"));
         foreach (var panel in new[] { "gameOver", "RateUsScreen", "levelCleared", "allLevelsCleared" }) {
@@ -37,11 +37,11 @@ public class ScreenTests : HostTest {
 
     [Fact]
     public void GameOverNextAndRateUs() {
-        StaticSctipt.LevelSelected = 4;
+        StaticScript.LevelSelected = 4;
         Run("load 3");
         InOrder(Run("click onClickRateUsYes"), "hidden RateUsScreen", "open market://details?id=com.example.hunting.game");
         Assert.Equal(1, PlayerPrefs.GetInt("RateUs"));
         InOrder(Run("click onClickNext"), "interstitial ad shown", "shown LoadingScreen", "scene 2");
-        Assert.Equal(5, StaticSctipt.LevelSelected);
+        Assert.Equal(5, StaticScript.LevelSelected);
     }
 }

@@ -3,7 +3,7 @@ using GoogleMobileAds.Api;
 /// <summary>
 /// State that the scenes share. Static fields live on across scene loads.
 /// </summary>
-public class StaticSctipt {
+public class StaticScript {
 
     public static bool GameOver;
     public static int LevelSelected;
